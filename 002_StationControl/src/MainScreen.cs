@@ -18,6 +18,7 @@ namespace Station_Control
         private Button button1;
         private Button button2;
         private Button button3;
+        private Button button4;
         private Led led13;
         private Led led1;
         private Button button5;
@@ -38,6 +39,7 @@ namespace Station_Control
             this.Ovladani_pripravku = new TpsLabel();
             this.button2 = new Button();
             this.button3 = new Button();
+            this.button4 = new Button();
             this.led13 = new Led();
             this.led1 = new Led();
             this.button5 = new Button();
@@ -79,6 +81,15 @@ namespace Station_Control
             this.button3.Text = "Zavřít bránu";
             this.button3.TextAlign = 0;
             this.button3.Click += new EventHandler(this.button3_Click);
+            this.button4.BackColor = Color.PaleGoldenrod;
+            this.button4.Font = TpsFont.Font12b;
+            this.button4.ForeColor = SystemColors.ControlText;
+            this.button4.Location = new Point(0xf9, 0x147);
+            this.button4.Name = "button4";
+            this.button4.Size = new Size(140, 50);
+            this.button4.Text = "Spustit cyklus";
+            this.button4.TextAlign = 0;
+            this.button4.Click += new EventHandler(this.button4_Click);
             this.led13.BorderStyle = BorderStyle.FixedSingle;
             this.led13.DataBindings.Add(new Binding("Value", new SingleBindingSource(new ABB.Robotics.DataBinding.SignalObject("diGateOpened")), "Value", true, DataSourceUpdateMode.Never));
             this.led13.Font = TpsFont.Font9;
@@ -108,6 +119,7 @@ namespace Station_Control
             base.Controls.Add(this.button5);
             base.Controls.Add(this.led1);
             base.Controls.Add(this.led13);
+            base.Controls.Add(this.button4);
             base.Controls.Add(this.button3);
             base.Controls.Add(this.button2);
             base.Controls.Add(this.Ovladani_pripravku);
@@ -116,6 +128,7 @@ namespace Station_Control
             base.Controls.SetChildIndex(this.Ovladani_pripravku, 0);
             base.Controls.SetChildIndex(this.button2, 0);
             base.Controls.SetChildIndex(this.button3, 0);
+            base.Controls.SetChildIndex(this.button4, 0);
             base.Controls.SetChildIndex(this.led13, 0);
             base.Controls.SetChildIndex(this.led1, 0);
             base.Controls.SetChildIndex(this.button5, 0);
