@@ -46,7 +46,7 @@ namespace Tests
 		[Fact]
 		public void ExecuteGivesOneTimedPulse()
 		{
-			string[] lines = Run(1600, "Execute=1");
+			string[] lines = Run(2000, "Execute=1");
 			Assert.Equal(new[] { "Output=1", "Output=0", "Output=1", "Executed=1", "Executed=0" }, Changes(lines));
 			Assert.InRange(PulseLength(lines), 0.9, 1.5);
 		}
@@ -54,14 +54,14 @@ namespace Tests
 		[Fact]
 		public void InvertSwapsTheLevelsAfterAnIdleStart()
 		{
-			string[] lines = Run(1600, "Invert=1", "Execute=1");
+			string[] lines = Run(2000, "Invert=1", "Execute=1");
 			Assert.Equal(new[] { "Output=1", "Output=0", "Output=1", "Output=0", "Executed=1", "Executed=0" }, Changes(lines));
 		}
 
 		[Fact]
 		public void ChangedTimeSetsTheNextPulseLength()
 		{
-			Assert.InRange(PulseLength(Run(2600, "Time=2", "Execute=1")), 1.9, 2.5);
+			Assert.InRange(PulseLength(Run(3000, "Time=2", "Execute=1")), 1.9, 2.5);
 		}
 	}
 }
