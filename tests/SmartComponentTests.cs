@@ -7,9 +7,6 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>
-	/// The smart component as the simulation runs it from its definition file.
-	/// </summary>
 	public class SmartComponentTests
 	{
 		/// <summary>
@@ -56,6 +53,12 @@ namespace Tests
 		{
 			string[] lines = Run(2000, "Invert=1", "Execute=1");
 			Assert.Equal(new[] { "Output=1", "Output=0", "Output=1", "Output=0", "Executed=1", "Executed=0" }, Changes(lines));
+		}
+
+		[Fact]
+		public void RestartDropsTheRunningPulse()
+		{
+			Assert.Equal(new[] { "Output=1", "Output=0", "Output=1" }, Changes(Run(2000, "Execute=1", "restart")));
 		}
 
 		[Fact]

@@ -49,6 +49,8 @@ namespace AlveVex
 
         public override void OnSimulationStart(SmartComponent component)
         {
+            _timer.Enabled = false;
+            _elapsed = false;
             component.IOSignals["Output"].Value = (int)component.IOSignals["Invert"].Value == 0 ? 1 : 0;
             _timer.Interval = (int)component.Properties["Time"].Value * 1000;
             _timer.Elapsed += _timer_Elapsed;

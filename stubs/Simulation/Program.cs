@@ -13,7 +13,7 @@ namespace Simulation
 	{
 		/// <summary>
 		/// Usage: Simulation.exe Component.xml. Each line name=value on standard input sets that property or
-		/// signal at the next step; the run ends when standard input ends.
+		/// signal at the next step, and restart starts the simulation again; the run ends when standard input ends.
 		/// </summary>
 		public static void Main(string[] args)
 		{
@@ -57,7 +57,9 @@ namespace Simulation
 					try
 					{
 						string[] parts = line.Split('=');
-						if (component.Properties.ContainsKey(parts[0]))
+						if (line == "restart")
+							component.CodeBehind.OnSimulationStart(component);
+						else if (component.Properties.ContainsKey(parts[0]))
 							component.Properties[parts[0]].Value = parts[1];
 						else
 							component.IOSignals[parts[0]].Value = int.Parse(parts[1]);
